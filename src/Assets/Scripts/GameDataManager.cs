@@ -1,0 +1,52 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.Networking;
+
+public class GameDataManager
+{
+    private static GameDataManager m_instance;
+
+    public static GameDataManager Instance
+    {
+        get
+        {
+            if (m_instance == null)
+            {
+                m_instance = new GameDataManager();
+            }
+            return m_instance;
+        }
+    }
+
+    [SerializeField]
+    public List<JsonData> jsonDataList = new List<JsonData>();
+    [SerializeField]
+    public StageConfigData stageConfig;
+    private JsonData jsonData = new JsonData();
+
+    public int UpdateData(string json)
+    {
+        if (string.IsNullOrEmpty(json))
+        {
+            return 0;
+        }
+        string strr = json;
+        jsonData = JsonUtility.FromJson<JsonData>(strr);
+        jsonDataList.Add(jsonData);
+        return 1;
+    }
+
+
+    public int UpdateStageNum(string json)
+    {
+        if (string.IsNullOrEmpty(json))
+        {
+            return 0;
+        }
+        string str = json;
+        stageConfig = JsonUtility.FromJson<StageConfigData>(str);
+        return 1;
+    }
+
+  
+}

@@ -1,0 +1,36 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+
+/// <summary>
+/// 将解析好的json数据存到资源文件里，便于以后使用
+/// </summary>
+public class Test : MonoBehaviour
+{
+    public JsonDataGrounp jsonData;
+    public StageDataGrounp stageConfig;
+    void Start()
+    {
+        Init();
+    }
+
+    public void Init()
+    {
+        JsonData();
+        StageConfig();
+    }
+
+    public void JsonData()
+    {
+        List<JsonData> result = GameDataManager.Instance.jsonDataList;
+        jsonData.jsonDataGrounp = result;
+    }
+
+    /// <summary>
+    /// 存储StageConfig表里的数据
+    /// </summary>
+    public void StageConfig()
+    {
+        stageConfig.stageConfig.Add(GameDataManager.Instance.stageConfig);
+    }
+}
