@@ -9,6 +9,7 @@ public class AdmobInterface : MonoBehaviour
     private WWW www;
     private string JsonString;
     public static AdmobInterface instance;
+    public string configUrl = "http://ad.garmetia.cn/zt.json";
 
 
     public GdtAd gdt;
@@ -61,7 +62,7 @@ public class AdmobInterface : MonoBehaviour
     #endregion
     private IEnumerator Start()
     {
-        www = new WWW("http://ad.garmetia.cn/zt.json");
+        www = new WWW(configUrl);
         yield return www;
         JsonString = www.text;
         LitJson.JsonData jsonData = JsonMapper.ToObject(JsonString);

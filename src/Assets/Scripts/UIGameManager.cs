@@ -20,6 +20,7 @@ public class UIGameManager : MonoBehaviour
         _instance = this;
         isBuy = PlayerPrefs.GetInt(PersonData.isBuy);
         isShow = PlayerPrefs.GetInt(PersonData.isShow);
+        LocalizationManager.GetInstance.Init();
         foreach (PanelName name in Enum.GetValues(typeof(PanelName)))
         {
             panelList.Add(name, transform.Find(name.ToString()).GetComponent<BasePanel>());
