@@ -55,6 +55,7 @@ namespace UnityEngine
         {
             var component = new T { gameObject = this };
             components.Add(component);
+            if (component is MonoBehaviour behaviour) Engine.behaviours.Add(behaviour);
             Engine.AwakePending();
             return component;
         }
@@ -149,6 +150,7 @@ namespace UnityEngine
     public static class Engine
     {
         internal static readonly List<GameObject> objects = new List<GameObject>();
+        internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         internal static readonly List<Coroutine> routines = new List<Coroutine>();
         private static int frameCount;
 
@@ -162,6 +164,7 @@ namespace UnityEngine
         public static void Reset()
         {
             objects.Clear();
+            behaviours.Clear();
             routines.Clear();
             PlayerPrefs.prefs.Clear();
             Time.time = 0;
@@ -184,7 +187,8 @@ namespace UnityEngine
             }
         }
 
-        private static List<MonoBehaviour> Behaviours() => objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+        // Scripts are called in the order they were added, as the scene file lists them.
+        private static List<MonoBehaviour> Behaviours() => behaviours.ToList();
 
         private static bool Live(MonoBehaviour b) => objects.Contains(b.gameObject) && b.gameObject.activeInHierarchy;
 
