@@ -56,7 +56,7 @@ public class SceneTests
         Application.systemLanguage = SystemLanguage.English;
         LocalizationManager.GetInstance.Init();
         Application.streamingAssetsPath = Directory.CreateTempSubdirectory().FullName;
-        File.WriteAllText(Path.Combine(Application.streamingAssetsPath, "English"), "Close=Shut\nExtra=More");
+        File.WriteAllText(Path.Combine(Application.streamingAssetsPath, "English"), "Close=Shut\n\nExtra=More\n");
         Engine.Reset();
         new GameObject("Loader").AddComponent<MonoBehaviour>().StartCoroutine(LocalizationManager.GetInstance.Read());
         Engine.Run(0.1f);

@@ -62,7 +62,7 @@ public class LocalizationManager
         foreach (var item in str)
         {
             //item 行数据
-            if (item != null)
+            if (item != null && item.Contains("="))
             {
                 string[] k = item.Split('=');
                 if (!dic.ContainsKey(k[0]))
@@ -93,7 +93,7 @@ public class LocalizationManager
         foreach (var item in str)
         {
             //item 行数据
-            if (item != null)
+            if (item != null && item.Contains("="))
             {
                 string[] k = item.Split('=');
                 if (k[0] != null && !dic.ContainsKey(k[0]))
