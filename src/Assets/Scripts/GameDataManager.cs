@@ -30,8 +30,7 @@ public class GameDataManager
         {
             return 0;
         }
-        string strr = json;
-        jsonData = JsonUtility.FromJson<JsonData>(strr);
+        jsonData = JsonUtility.FromJson<JsonData>(json);
         jsonDataList.Add(jsonData);
         return 1;
     }
@@ -43,8 +42,7 @@ public class GameDataManager
         {
             return 0;
         }
-        string str = json;
-        stageConfig = JsonUtility.FromJson<StageConfigData>(str);
+        stageConfig = JsonUtility.FromJson<StageConfigData>(json);
         return 1;
     }
 

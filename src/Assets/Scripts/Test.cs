@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 
@@ -22,8 +21,7 @@ public class Test : MonoBehaviour
 
     public void JsonData()
     {
-        List<JsonData> result = GameDataManager.Instance.jsonDataList;
-        jsonData.jsonDataGrounp = result;
+        jsonData.jsonDataGrounp = GameDataManager.Instance.jsonDataList;
     }
 
     /// <summary>
