@@ -20,13 +20,13 @@ public class EventCenter {
     public static void AddListener(EventType eventType, CallBack callBack)
     {
         OnListenerAdding(eventType, callBack);
-        m_MeassageAction[eventType] = (CallBack)Delegate.Combine(m_MeassageAction[eventType], callBack);
+        m_MeassageAction[eventType] = Delegate.Combine(m_MeassageAction[eventType], callBack);
     }
 
     public static void AddListener<T>(EventType eventType, CallBack<T> callBack)
     {
         OnListenerAdding(eventType, callBack);
-        m_MeassageAction[eventType] = (CallBack<T>)Delegate.Combine(m_MeassageAction[eventType], callBack);
+        m_MeassageAction[eventType] = Delegate.Combine(m_MeassageAction[eventType], callBack);
     }
 
     /// <summary>
@@ -37,14 +37,14 @@ public class EventCenter {
     public static void RemoveListener(EventType eventType, CallBack callBack)
     {
         OnListenerRemoving(eventType, callBack);
-        m_MeassageAction[eventType] = (CallBack)Delegate.Remove(m_MeassageAction[eventType], callBack);
+        m_MeassageAction[eventType] = Delegate.Remove(m_MeassageAction[eventType], callBack);
         OnListenerRemoved(eventType);
     }
 
     public static void RemoveListener<T>(EventType eventType, CallBack<T> callBack)
     {
         OnListenerRemoving(eventType, callBack);
-        m_MeassageAction[eventType] = (CallBack<T>)Delegate.Remove(m_MeassageAction[eventType], callBack);
+        m_MeassageAction[eventType] = Delegate.Remove(m_MeassageAction[eventType], callBack);
         OnListenerRemoved(eventType);
     }
 
